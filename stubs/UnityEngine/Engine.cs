@@ -2,6 +2,7 @@
 // time, with the scene's objects, the invoke schedules and the press of mouse button 0.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 
 namespace UnityEngine
@@ -58,7 +59,7 @@ namespace UnityEngine
             List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
             foreach (GameObject o in objects.FindAll(o => o.activeInHierarchy))
             {
-                behaviours.AddRange(o.components.FindAll(c => c is MonoBehaviour).ConvertAll(c => (MonoBehaviour)c));
+                behaviours.AddRange(o.components.OfType<MonoBehaviour>());
             }
             foreach (MonoBehaviour b in behaviours.FindAll(b => !b.started))
             {
@@ -117,9 +118,9 @@ namespace UnityEngine
 
         private static void Hit(GameObject target, GameObject other)
         {
-            foreach (Component c in target.components.FindAll(c => c is MonoBehaviour))
+            foreach (MonoBehaviour b in target.components.OfType<MonoBehaviour>().ToArray())
             {
-                Call(c, "OnCollisionEnter2D", new Collision2D(other));
+                Call(b, "OnCollisionEnter2D", new Collision2D(other));
             }
         }
 
