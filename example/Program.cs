@@ -7,7 +7,8 @@ using UnityEngine;
 
 public static class Program
 {
-    private const float frame = 0.02f;
+    // The length of one frame, in seconds.
+    public const float frame = 0.02f;
 
     public static void Main()
     {
@@ -27,15 +28,11 @@ public static class Program
             }
             else if (words.Length == 1 && words[0] == "tap")
             {
-                Engine.PressMouseButton();
-                Engine.Frame(frame);
+                Tap();
             }
             else if (words.Length == 2 && words[0] == "wait" && double.TryParse(words[1], NumberStyles.Float, CultureInfo.InvariantCulture, out seconds))
             {
-                for (long i = (long)Math.Round(seconds / frame); i > 0; i--)
-                {
-                    Engine.Frame(frame);
-                }
+                Wait(seconds);
             }
             else
             {
@@ -43,6 +40,21 @@ public static class Program
                 continue;
             }
             Console.WriteLine(Describe(scene));
+        }
+    }
+
+    // Mouse button 0 on the next frame.
+    public static void Tap()
+    {
+        Engine.PressMouseButton();
+        Engine.Frame(frame);
+    }
+
+    public static void Wait(double seconds)
+    {
+        for (long i = (long)Math.Round(seconds / frame); i > 0; i--)
+        {
+            Engine.Frame(frame);
         }
     }
 

@@ -9,28 +9,12 @@ using Xunit;
 
 public class GameTests
 {
-    private const float frame = 0.02f;
-
-    private static void Run(double seconds)
-    {
-        for (long i = (long)Math.Round(seconds / frame); i > 0; i--)
-        {
-            Engine.Frame(frame);
-        }
-    }
-
-    private static void Tap()
-    {
-        Engine.PressMouseButton();
-        Engine.Frame(frame);
-    }
-
     // Runs frames until done holds, for 10 s at the most.
     private static void RunUntil(Func<bool> done)
     {
         for (int i = 0; i < 500 && !done(); i++)
         {
-            Engine.Frame(frame);
+            Engine.Frame(Program.frame);
         }
         Assert.True(done());
     }
@@ -62,7 +46,7 @@ public class GameTests
         int quadrant = Scene.Quadrant(block.transform.position);
         for (int i = 0; i < 4 && (scene.Quadrants()[quadrant] == colour) != match; i++)
         {
-            Tap();
+            Program.Tap();
         }
         RunUntil(() => !scene.Blocks().Contains(block));
     }
@@ -75,14 +59,14 @@ public class GameTests
         scene.buttons.StartEvent();
         Assert.False(scene.manager.StartPanel.active);
         Assert.Equal("7", scene.manager.finalscore_text.text);
-        Run(2.98);
+        Program.Wait(2.98);
         Assert.Empty(scene.Blocks());
-        Run(0.02);
+        Program.Wait(0.02);
         Assert.Single(scene.Blocks());
         Play(scene, true);
-        Run(5.98 - Engine.time);
+        Program.Wait(5.98 - Engine.time);
         Assert.Empty(scene.Blocks());
-        Run(0.02);
+        Program.Wait(0.02);
         Assert.Single(scene.Blocks());
     }
 
@@ -128,17 +112,17 @@ public class GameTests
     public void TapTurnsTheGroupOnlyDuringPlay()
     {
         Scene scene = Scene.Build();
-        Tap();
+        Program.Tap();
         Assert.Equal(Scene.colours, scene.Quadrants());
         scene.buttons.StartEvent();
-        Tap();
+        Program.Tap();
         Assert.Equal(new[] { "yellow", "green", "red", "blue" }, scene.Quadrants());
         Vector3 green = GameObject.Find("green").transform.position;
         Assert.Equal((-0.5, 0.5), (Math.Round(green.x, 5), Math.Round(green.y, 5)));
         Play(scene, false);
         Assert.True(scene.manager.GameOver.active);
         string[] before = scene.Quadrants();
-        Tap();
+        Program.Tap();
         Assert.Equal(before, scene.Quadrants());
     }
 
@@ -149,8 +133,8 @@ public class GameTests
         for (int i = 0; i < 20; i++)
         {
             float y = block.transform.position.y;
-            Engine.Frame(frame);
-            speeds.Add((float)Math.Round((block.transform.position.y - y) / frame, 2));
+            Engine.Frame(Program.frame);
+            speeds.Add((float)Math.Round((block.transform.position.y - y) / Program.frame, 2));
         }
         return speeds.ToArray();
     }
@@ -196,7 +180,7 @@ public class GameTests
         Assert.True(scene.manager.GameOver.active);
         for (int i = 0; i < 200; i++)
         {
-            Engine.Frame(frame);
+            Engine.Frame(Program.frame);
             Assert.Empty(scene.Blocks());
         }
     }
@@ -227,9 +211,9 @@ public class GameTests
         Assert.False(scene.manager.GameOver.active);
         Assert.Equal("0", scene.manager.score_text.text);
         Assert.Equal(1, scene.manager.goldScore);
-        Run(2.98);
+        Program.Wait(2.98);
         Assert.Empty(scene.Blocks());
-        Run(0.02);
+        Program.Wait(0.02);
         Assert.Single(scene.Blocks());
     }
 }

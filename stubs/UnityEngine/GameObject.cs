@@ -1,6 +1,7 @@
 // Stand-in for Unity's engine: GameObject, with only what src/ calls.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace UnityEngine
 {
@@ -44,9 +45,9 @@ namespace UnityEngine
         public void SendMessage(string methodName)
         {
             bool received = false;
-            foreach (Component c in components.ToArray())
+            foreach (MonoBehaviour b in components.OfType<MonoBehaviour>().ToArray())
             {
-                received |= c is MonoBehaviour && Engine.Call(c, methodName);
+                received |= Engine.Call(b, methodName);
             }
             if (!received)
             {

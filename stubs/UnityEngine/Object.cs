@@ -5,12 +5,13 @@ namespace UnityEngine
     {
         public string name;
 
-        // Clones the object with its tag, components and children, placed at position and live in
-        // the scene.
+        // Clones the object with its tag, components and children, placed at position, unturned
+        // (the identity rotation) and live in the scene.
         public static GameObject Instantiate(GameObject original, Vector3 position, Quaternion rotation)
         {
             GameObject clone = original.Clone(original.name + "(Clone)");
             clone.transform.position = position;
+            clone.transform.localAngle = 0;
             return clone;
         }
 
