@@ -33,7 +33,7 @@ public class GameManager : MonoBehaviour
     public Vector3 createPos_8 = new Vector3(-0.51f, 9, 0);
 
     /// <summary>
-    /// cube1 to cube4 are picked by number2 values 1 to 4 in createCube. The tag suffixes set there
+    /// cube1 to cube4 are picked by colour values 1 to 4 in createCube. The tag suffixes set there
     /// (green, red, blue, yellow) follow this order.
     /// </summary>
     public GameObject cube1;  //代表颜色green
@@ -82,16 +82,16 @@ public class GameManager : MonoBehaviour
         {
         // Random.Range with int arguments leaves out the upper bound, so this gives 1 to 8, one
         // for each spawn point.
-        int number1 = Random.Range(1, 9); //对应的是预设方块出来的方位
+        int spawnPoint = Random.Range(1, 9); //对应的是预设方块出来的方位
         // Gives 1 to 4, one value per colour prefab cube1 to cube4.
-        int number2 = Random.Range(1, 5);  //对应方块的颜色
+        int colour = Random.Range(1, 5);  //对应方块的颜色
         // Gives 1 to 4. Only 1 adds a diamond, so about one spawn in four carries one.
-        int number3 = Random.Range(1, 5);  //对应得到钻石的概率
+        int goldChance = Random.Range(1, 5);  //对应得到钻石的概率
 
         /*第1个图形对应的是上面a位置，第2个图形对应的是上面b点的位置，第3个图形对应的是下面a点位置，第4个图形对应的是下面b点位置
          第5个图形对应的是下面c点的位置，第6个图形对应的是下面d点位置，第7个图形对应的是上面c点的位置，第8个图形对应的是上面d点位置。
         */
-        if (number1 == 1)
+        if (spawnPoint == 1)
         {
             // Every branch below follows the same steps. It instantiates the block at the spawn
             // point and parents it under enemyparent. It adds the movement component for that side
@@ -99,11 +99,11 @@ public class GameManager : MonoBehaviour
             // when a diamond is attached and "enemy_" when not. The colour part of the tag must
             // match the prefab, and every tag must be defined in the project's Tag Manager, or
             // setting it throws.
-            switch (number2)  //颜色的随机生成
+            switch (colour)  //颜色的随机生成
             {
                 case 1:
                     //生成临时的钻石对象;
-                    if (number3 == 1) //当产生随机数略过调配数后变成有钻石的形状;
+                    if (goldChance == 1) //当产生随机数略过调配数后变成有钻石的形状;
                     {
                         // The diamond is created at the block's x and y but at z -1 rather than 0,
                         // so it sits on a separate depth layer from the block.
@@ -139,7 +139,7 @@ public class GameManager : MonoBehaviour
                     }
                     break;
                 case 2:
-                    if (number3 == 1) //当产生随机数略过调配数后变成有钻石的形状
+                    if (goldChance == 1) //当产生随机数略过调配数后变成有钻石的形状
                     {
                         GameObject goldTemp = Instantiate(gold, new Vector3(createPos_1.x, createPos_1.y, -1), Quaternion.identity);
                         GameObject go = Instantiate(cube2, createPos_1, Quaternion.identity);
@@ -161,7 +161,7 @@ public class GameManager : MonoBehaviour
                     }
                     break;
                 case 3:
-                    if (number3 == 1) //当产生随机数略过调配数后变成有钻石的形状;
+                    if (goldChance == 1) //当产生随机数略过调配数后变成有钻石的形状;
                     {
                         GameObject goldTemp = Instantiate(gold, new Vector3(createPos_1.x, createPos_1.y, -1), Quaternion.identity);
                         GameObject go = Instantiate(cube3, createPos_1, Quaternion.identity);
@@ -183,7 +183,7 @@ public class GameManager : MonoBehaviour
                     }
                     break;
                 case 4:
-                    if (number3 == 1) //当产生随机数略过调配数后变成有钻石的形状
+                    if (goldChance == 1) //当产生随机数略过调配数后变成有钻石的形状
                     {
                         GameObject goldTemp = Instantiate(gold, new Vector3(createPos_1.x, createPos_1.y, -1), Quaternion.identity);
                         GameObject go = Instantiate(cube4, createPos_1, Quaternion.identity);
@@ -206,14 +206,14 @@ public class GameManager : MonoBehaviour
                     break;
             }
         }
-        else if (number1 == 2)
+        else if (spawnPoint == 2)
         {
             // Same as position 1, but from createPos_2, the farther upper point at y 9, still
             // moving down.
-            switch (number2) //颜色的随机生成
+            switch (colour) //颜色的随机生成
             {
                 case 1:
-                    if (number3 == 1) //当产生随机数略过调配数后变成有钻石的形状
+                    if (goldChance == 1) //当产生随机数略过调配数后变成有钻石的形状
                     {
                         GameObject goldTemp = Instantiate(gold, new Vector3(createPos_2.x, createPos_2.y,-1),Quaternion.identity);
                         GameObject go = Instantiate(cube1, createPos_2, Quaternion.identity);
@@ -235,7 +235,7 @@ public class GameManager : MonoBehaviour
                     }
                     break;
                 case 2:
-                    if (number3 == 1) //当产生随机数略过调配数后变成有钻石的形状
+                    if (goldChance == 1) //当产生随机数略过调配数后变成有钻石的形状
                     {
                         GameObject goldTemp = Instantiate(gold, new Vector3(createPos_2.x, createPos_2.y,-1),Quaternion.identity);
                         GameObject go = Instantiate(cube2, createPos_2, Quaternion.identity);
@@ -257,7 +257,7 @@ public class GameManager : MonoBehaviour
                     }
                     break;
                 case 3:
-                    if (number3 == 1) //当产生随机数略过调配数后变成有钻石的形状
+                    if (goldChance == 1) //当产生随机数略过调配数后变成有钻石的形状
                     {
                         GameObject goldTemp = Instantiate(gold, new Vector3(createPos_2.x, createPos_2.y, -1),Quaternion.identity);
                         GameObject go = Instantiate(cube3, createPos_2, Quaternion.identity);
@@ -279,7 +279,7 @@ public class GameManager : MonoBehaviour
                     }
                     break;
                 case 4:
-                    if (number3 == 1) //当产生随机数略过调配数后变成有钻石的形状
+                    if (goldChance == 1) //当产生随机数略过调配数后变成有钻石的形状
                     {
                         GameObject goldTemp = Instantiate(gold, new Vector3(createPos_2.x, createPos_2.y,-1),Quaternion.identity);
                         GameObject go = Instantiate(cube4, createPos_2, Quaternion.identity);
@@ -302,14 +302,14 @@ public class GameManager : MonoBehaviour
                     break;
             }
         }
-        else if (number1 == 3)
+        else if (spawnPoint == 3)
         {
             // Position 3 is below the centre, so from here through position 6 blocks get MoveUp
             // instead of MoveDown.
-            switch (number2) //颜色的随机生成
+            switch (colour) //颜色的随机生成
             {
                 case 1:
-                    if (number3 == 1) //当产生随机数略过调配数后变成有钻石的形状;
+                    if (goldChance == 1) //当产生随机数略过调配数后变成有钻石的形状;
                     {
                         GameObject goldTemp = Instantiate(gold, new Vector3(createPos_3.x, createPos_3.y, -1),Quaternion.identity);
                         GameObject go = Instantiate(cube1, createPos_3, Quaternion.identity);
@@ -332,7 +332,7 @@ public class GameManager : MonoBehaviour
                     }
                     break;
                 case 2:
-                    if (number3 == 1) //当产生随机数略过调配数后变成有钻石的形状;
+                    if (goldChance == 1) //当产生随机数略过调配数后变成有钻石的形状;
                     {
                         GameObject goldTemp = Instantiate(gold, new Vector3(createPos_3.x, createPos_3.y,-1),Quaternion.identity);
                         GameObject go = Instantiate(cube2, createPos_3, Quaternion.identity);
@@ -354,7 +354,7 @@ public class GameManager : MonoBehaviour
                     }
                     break;
                 case 3:
-                    if (number3 == 1) //当产生随机数略过调配数后变成有钻石的形状;
+                    if (goldChance == 1) //当产生随机数略过调配数后变成有钻石的形状;
                     {
                         GameObject goldTemp = Instantiate(gold, new Vector3(createPos_3.x, createPos_3.y,-1),Quaternion.identity);
                         GameObject go = Instantiate(cube3, createPos_3, Quaternion.identity);
@@ -376,7 +376,7 @@ public class GameManager : MonoBehaviour
                     }
                     break;
                 case 4:
-                    if (number3 == 1) //当产生随机数略过调配数后变成有钻石的形状;
+                    if (goldChance == 1) //当产生随机数略过调配数后变成有钻石的形状;
                     {
                         GameObject goldTemp = Instantiate(gold, new Vector3(createPos_3.x, createPos_3.y, -1),Quaternion.identity);
                         GameObject go = Instantiate(cube4, createPos_3, Quaternion.identity);
@@ -399,13 +399,13 @@ public class GameManager : MonoBehaviour
                     break;
             }
         }
-        else if (number1 == 4)
+        else if (spawnPoint == 4)
         {
             // createPos_4, the farther lower point at y -9, moving up.
-            switch (number2) //颜色的随机生成
+            switch (colour) //颜色的随机生成
             {
                 case 1:
-                    if (number3 == 1) //当产生随机数略过调配数后变成有钻石的形状;
+                    if (goldChance == 1) //当产生随机数略过调配数后变成有钻石的形状;
                     {
                         GameObject goldTemp = Instantiate(gold, new Vector3(createPos_4.x, createPos_4.y, -1),Quaternion.identity);
                         GameObject go = Instantiate(cube1, createPos_4, Quaternion.identity);
@@ -427,7 +427,7 @@ public class GameManager : MonoBehaviour
                     }
                     break;
                 case 2:
-                    if (number3 == 1) //当产生随机数略过调配数后变成有钻石的形状;
+                    if (goldChance == 1) //当产生随机数略过调配数后变成有钻石的形状;
                     {
                         GameObject goldTemp = Instantiate(gold, new Vector3(createPos_4.x, createPos_4.y,-1),Quaternion.identity);
                         GameObject go = Instantiate(cube2, createPos_4, Quaternion.identity);
@@ -449,7 +449,7 @@ public class GameManager : MonoBehaviour
                     }
                     break;
                 case 3:
-                    if (number3 == 1) //当产生随机数略过调配数后变成有钻石的形状;
+                    if (goldChance == 1) //当产生随机数略过调配数后变成有钻石的形状;
                     {
                         GameObject goldTemp = Instantiate(gold, new Vector3(createPos_4.x, createPos_4.y,-1),Quaternion.identity);
                         GameObject go = Instantiate(cube3, createPos_4, Quaternion.identity);
@@ -471,7 +471,7 @@ public class GameManager : MonoBehaviour
                     }
                     break;
                 case 4:
-                    if (number3 == 1) //当产生随机数略过调配数后变成有钻石的形状;
+                    if (goldChance == 1) //当产生随机数略过调配数后变成有钻石的形状;
                     {
                         GameObject goldTemp = Instantiate(gold, new Vector3(createPos_4.x, createPos_4.y, -1),Quaternion.identity);
                         GameObject go = Instantiate(cube4, createPos_4, Quaternion.identity);
@@ -494,13 +494,13 @@ public class GameManager : MonoBehaviour
                     break;
             }
         }
-        else if (number1 == 5)
+        else if (spawnPoint == 5)
         {
             // createPos_5, lower at y -4 on the positive-x side, moving up.
-            switch (number2) //颜色的随机生成
+            switch (colour) //颜色的随机生成
             {
                 case 1:
-                    if (number3 == 1) //当产生随机数略过调配数后变成有钻石的形状;
+                    if (goldChance == 1) //当产生随机数略过调配数后变成有钻石的形状;
                     {
                         GameObject goldTemp = Instantiate(gold, new Vector3(createPos_5.x, createPos_5.y, -1),Quaternion.identity);
                         GameObject go = Instantiate(cube1, createPos_5, Quaternion.identity);
@@ -522,7 +522,7 @@ public class GameManager : MonoBehaviour
                     }
                     break;
                 case 2:
-                    if (number3 == 1) //当产生随机数略过调配数后变成有钻石的形状;
+                    if (goldChance == 1) //当产生随机数略过调配数后变成有钻石的形状;
                     {
                         GameObject goldTemp = Instantiate(gold, new Vector3(createPos_5.x, createPos_5.y,-1),Quaternion.identity);
                         GameObject go = Instantiate(cube2, createPos_5, Quaternion.identity);
@@ -544,7 +544,7 @@ public class GameManager : MonoBehaviour
                     }
                     break;
                 case 3:
-                    if (number3 == 1) //当产生随机数略过调配数后变成有钻石的形状;
+                    if (goldChance == 1) //当产生随机数略过调配数后变成有钻石的形状;
                     {
                         GameObject goldTemp = Instantiate(gold, new Vector3(createPos_5.x, createPos_5.y,-1),Quaternion.identity);
                         GameObject go = Instantiate(cube3, createPos_5, Quaternion.identity);
@@ -566,7 +566,7 @@ public class GameManager : MonoBehaviour
                     }
                     break;
                 case 4:
-                    if (number3 == 1) //当产生随机数略过调配数后变成有钻石的形状;
+                    if (goldChance == 1) //当产生随机数略过调配数后变成有钻石的形状;
                     {
                         GameObject goldTemp = Instantiate(gold, new Vector3(createPos_5.x, createPos_5.y, -1),Quaternion.identity);
                         GameObject go = Instantiate(cube4, createPos_5, Quaternion.identity);
@@ -589,13 +589,13 @@ public class GameManager : MonoBehaviour
                     break;
             }
         }
-        else if (number1 == 6)
+        else if (spawnPoint == 6)
         {
             // createPos_6, lower at y -9 on the positive-x side, moving up.
-            switch (number2) //颜色的随机生成
+            switch (colour) //颜色的随机生成
             {
                 case 1:
-                    if (number3 == 1) //当产生随机数略过调配数后变成有钻石的形状;
+                    if (goldChance == 1) //当产生随机数略过调配数后变成有钻石的形状;
                     {
                         GameObject goldTemp = Instantiate(gold, new Vector3(createPos_6.x, createPos_6.y, -1),Quaternion.identity);
                         GameObject go = Instantiate(cube1, createPos_6, Quaternion.identity);
@@ -617,7 +617,7 @@ public class GameManager : MonoBehaviour
                     }
                     break;
                 case 2:
-                    if (number3 == 1) //当产生随机数略过调配数后变成有钻石的形状;
+                    if (goldChance == 1) //当产生随机数略过调配数后变成有钻石的形状;
                     {
                         GameObject goldTemp = Instantiate(gold, new Vector3(createPos_6.x, createPos_6.y, -1),Quaternion.identity);
                         GameObject go = Instantiate(cube2, createPos_6, Quaternion.identity);
@@ -639,7 +639,7 @@ public class GameManager : MonoBehaviour
                     }
                     break;
                 case 3:
-                    if (number3 == 1) //当产生随机数略过调配数后变成有钻石的形状;
+                    if (goldChance == 1) //当产生随机数略过调配数后变成有钻石的形状;
                     {
                         GameObject goldTemp = Instantiate(gold, new Vector3(createPos_6.x, createPos_6.y, -1),Quaternion.identity);
                         GameObject go = Instantiate(cube3, createPos_6, Quaternion.identity);
@@ -661,7 +661,7 @@ public class GameManager : MonoBehaviour
                     }
                     break;
                 case 4:
-                    if (number3 == 1) //当产生随机数略过调配数后变成有钻石的形状;
+                    if (goldChance == 1) //当产生随机数略过调配数后变成有钻石的形状;
                     {
                         GameObject goldTemp = Instantiate(gold, new Vector3(createPos_6.x, createPos_6.y,-1),Quaternion.identity);
                         GameObject go = Instantiate(cube4, createPos_6, Quaternion.identity);
@@ -684,13 +684,13 @@ public class GameManager : MonoBehaviour
                     break;
             }
         }
-        else if (number1 == 7)
+        else if (spawnPoint == 7)
         {
             // createPos_7 is above the centre again, so MoveDown comes back for positions 7 and 8.
-            switch (number2) //颜色的随机生成
+            switch (colour) //颜色的随机生成
             {
                 case 1:
-                    if (number3 == 1) //当产生随机数略过调配数后变成有钻石的形状;
+                    if (goldChance == 1) //当产生随机数略过调配数后变成有钻石的形状;
                     {
                         GameObject goldTemp = Instantiate(gold, new Vector3(createPos_7.x, createPos_7.y,-1),Quaternion.identity);
                         GameObject go = Instantiate(cube1, createPos_7, Quaternion.identity);
@@ -712,7 +712,7 @@ public class GameManager : MonoBehaviour
                     }
                     break;
                 case 2:
-                    if (number3 == 1) //当产生随机数略过调配数后变成有钻石的形状;
+                    if (goldChance == 1) //当产生随机数略过调配数后变成有钻石的形状;
                     {
                         GameObject goldTemp = Instantiate(gold, new Vector3(createPos_7.x, createPos_7.y, -1),Quaternion.identity);
                         GameObject go = Instantiate(cube2, createPos_7, Quaternion.identity);
@@ -734,7 +734,7 @@ public class GameManager : MonoBehaviour
                     }
                     break;
                 case 3:
-                    if (number3 == 1) //当产生随机数略过调配数后变成有钻石的形状;
+                    if (goldChance == 1) //当产生随机数略过调配数后变成有钻石的形状;
                     {
                         GameObject goldTemp = Instantiate(gold, new Vector3(createPos_7.x, createPos_7.y,-1),Quaternion.identity);
                         GameObject go = Instantiate(cube3, createPos_7, Quaternion.identity);
@@ -756,7 +756,7 @@ public class GameManager : MonoBehaviour
                     }
                     break;
                 case 4:
-                    if (number3 == 1) //当产生随机数略过调配数后变成有钻石的形状;
+                    if (goldChance == 1) //当产生随机数略过调配数后变成有钻石的形状;
                     {
                         GameObject goldTemp = Instantiate(gold, new Vector3(createPos_7.x, createPos_7.y,-1),Quaternion.identity);
                         GameObject go = Instantiate(cube4, createPos_7, Quaternion.identity);
@@ -781,12 +781,12 @@ public class GameManager : MonoBehaviour
         }
         else
         {
-            // This else covers number1 == 8, the only value left from the 1 to 8 range, using
+            // This else covers spawnPoint == 8, the only value left from the 1 to 8 range, using
             // createPos_8.
-            switch (number2) //颜色的随机生成
+            switch (colour) //颜色的随机生成
             {
                 case 1:
-                    if (number3 == 1) //当产生随机数略过调配数后变成有钻石的形状
+                    if (goldChance == 1) //当产生随机数略过调配数后变成有钻石的形状
                     {
                         GameObject goldTemp = Instantiate(gold, new Vector3(createPos_8.x, createPos_8.y, -1),Quaternion.identity);
                         GameObject go = Instantiate(cube1, createPos_8, Quaternion.identity);
@@ -808,7 +808,7 @@ public class GameManager : MonoBehaviour
                     }
                     break;
                 case 2:
-                    if (number3 == 1) //当产生随机数略过调配数后变成有钻石的形状
+                    if (goldChance == 1) //当产生随机数略过调配数后变成有钻石的形状
                     {
                         GameObject goldTemp = Instantiate(gold, new Vector3(createPos_8.x, createPos_8.y,-1),Quaternion.identity);
                         GameObject go = Instantiate(cube2, createPos_8, Quaternion.identity);
@@ -830,7 +830,7 @@ public class GameManager : MonoBehaviour
                     }
                     break;
                 case 3:
-                    if (number3 == 1) //当产生随机数略过调配数后变成有钻石的形状
+                    if (goldChance == 1) //当产生随机数略过调配数后变成有钻石的形状
                     {
                         GameObject goldTemp = Instantiate(gold, new Vector3(createPos_8.x, createPos_8.y,-1),Quaternion.identity);
                         GameObject go = Instantiate(cube3, createPos_8, Quaternion.identity);
@@ -852,7 +852,7 @@ public class GameManager : MonoBehaviour
                     }
                     break;
                 case 4:
-                    if (number3 == 1) //当产生随机数略过调配数后变成有钻石的形状
+                    if (goldChance == 1) //当产生随机数略过调配数后变成有钻石的形状
                     {
                         GameObject goldTemp = Instantiate(gold, new Vector3(createPos_8.x, createPos_8.y,-1),Quaternion.identity);
                         GameObject go = Instantiate(cube4, createPos_8, Quaternion.identity);
