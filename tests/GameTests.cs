@@ -90,7 +90,7 @@ public class GameTests
             Assert.Equal(p.y < 0, block.GetComponent<MoveUp>() != null);
             Assert.Equal(0, block.GetComponent<Rigidbody2D>().gravityScale);
             // Clones are named after their prefab, cube_<colour>.
-            string colour = block.name.Substring(5, block.name.Length - 5 - "(Clone)".Length);
+            string colour = block.name.Substring("cube_".Length, block.name.Length - "cube_".Length - "(Clone)".Length);
             Transform[] children = block.transform.Cast<Transform>().ToArray();
             if (block.tag.StartsWith("gold_"))
             {
